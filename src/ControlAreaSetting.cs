@@ -386,8 +386,8 @@ namespace BradeVel.Drivers.DIG_GENE
 			{
 				this.cbSetEachMyPort.Checked = true;
 			}
-			// Automatic port allocation overrides the stored choice.
-			if(this.bMyPortAuto)
+			// Automatic port allocation, or a single area, overrides the stored choice.
+			if(this.bMyPortAuto || this.m_ulCtrlAreaCnt == 1)
 			{
 				this.cbSetEachMyPort.Checked = this.cbSetEachMyPort.Enabled = false;
 			}

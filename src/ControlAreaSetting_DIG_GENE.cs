@@ -849,7 +849,7 @@ namespace BradeVel.Drivers.DIG_GENE
 					}
 					finally
 					{
-						for (uint i = 0; i < (uint)DIG_GENE_CTRL_AREA_INDEX.DIG_GENE_CTRL_AREA_INDEX_CTRL_MAX_CNT - 1; i++)
+						for (uint i = 0; i < (uint)DIG_GENE_CTRL_AREA_INDEX.DIG_GENE_CTRL_AREA_INDEX_CTRL_MAX_CNT; i++)
 						{
 							if (this.MyControl(i) == spin)
 							{

@@ -364,14 +364,14 @@ namespace BradeVel.Drivers.DIG_GENE
 		public override uint DoDataExchange(bool bSave)
 		{
 			// Port-auto runs before MyPortNo so that for UDP the checkbox is cleared before it is
-			// exchanged; SetUseEachMyPort must run before SetControlArea because the area summary
-			// reads m_bUseEachMyPort.
+			// exchanged; SetUseEachMyPort must run before MyPortNo and SetControlArea because the
+			// myport summary line and the area summary read m_bUseEachMyPort.
 			this.CheckPortAuto(bSave); // PortAutoチェックBOX設定
+            this.SetUseEachMyPort();    // MyPortNo使用
 			this.SetMyPortNo(bSave); // MyPortNo設定
 			this.SetTimeoutValue(bSave); // タイムアウト設定
 			this.SetTxWaitValue(bSave); // TX WAIT設定
             this.SetControlAreaCnt(bSave); // 制御エリア数
-            this.SetUseEachMyPort();    // MyPortNo使用
             this.SetControlArea();
 			return 0;
 		}

@@ -3,7 +3,5 @@ namespace BradeVel.BaseClasses.EditDriver
 {
     public interface IDriverControl
     {
-        /// <summary>Saves (true) or loads (false) the panel; 0 means success.</summary>
-        uint DoDataExchange(bool bSave);
     }
 }

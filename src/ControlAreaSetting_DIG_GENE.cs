@@ -662,7 +662,7 @@ namespace BradeVel.Drivers.DIG_GENE
 				{
 					return AutoSetControlAreaAddress();
 				}
-				else if(udCtrlArea.Value != Decimal.Parse(GetValue(0)) && m_Parent[0].chAutoAlloc.Checked)
+				else if((GetValue(0) == null || udCtrlArea.Value != Decimal.Parse(GetValue(0))) && m_Parent[0].chAutoAlloc.Checked)
 				{
 					m_Parent[0].chAutoAlloc.Checked = false;
 				}
@@ -783,6 +783,9 @@ namespace BradeVel.Drivers.DIG_GENE
 						if (this.MyControl(i) == spin)
 						{
 							spin.Text	= GetValue((int)i);
+							// The spin keeps the value it parsed from the rejected text, so the saved value goes back too.
+							decimal	dSaved;
+							if (Decimal.TryParse(GetValue((int)i), out dSaved))	spin.Value	= dSaved;
 							break;
 						}
 					}
@@ -854,6 +857,8 @@ namespace BradeVel.Drivers.DIG_GENE
 							if (this.MyControl(i) == spin)
 							{
 								spin.Text = GetValue((int)i);
+								decimal	dSaved;
+								if (Decimal.TryParse(GetValue((int)i), out dSaved))	spin.Value	= dSaved;
 								break;
 							}
 						}

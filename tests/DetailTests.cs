@@ -18,10 +18,15 @@ public class DetailTests
         Host.Get<Button>(dialog, button).PerformClick();
     }
 
-    /// <summary>Types into a spin's text box, as a user would, without the spin parsing it.</summary>
+    /// <summary>Types into a spin's text box key by key, as a user would, with focus in it: the spin
+    /// parses the text when focus leaves, here when a range or input message comes up.</summary>
     static void Type(NumericUpDown spin, string text)
     {
-        spin.Controls.OfType<TextBox>().Single().Text = text;
+        spin.Focus();
+        TextBox box = spin.Controls.OfType<TextBox>().Single();
+        box.Text = "";
+        foreach (char key in text)
+            box.Text += key;
     }
 
     [Fact]
@@ -92,8 +97,14 @@ public class DetailTests
                 Assert.Equal("Range error", host.Messages.Single().Item1);
                 Assert.False(first.chAutoAlloc.Checked);
                 Assert.Equal(new decimal[] { 20, 61, 101 }, Enumerable.Range(0, 3).Select(i => dialog[i].udCtrlArea.Value));
-                Click(dialog, "bnCancel");
+
+                // Row 2 has no saved record: its arrow counts as a change to its address.
+                first.chAutoAlloc.Checked = true;
+                dialog[1].udCtrlArea.UpButton();
+                Assert.False(first.chAutoAlloc.Checked);
+                Click(dialog, "bnOK");
             });
+            Assert.Equal("0061,,01024,01024", host.Api["[lan],CtrlArea2"]);
         }
     }
 
@@ -154,13 +165,14 @@ public class DetailTests
                 Type(row.udDestPortNo, "1.5");
                 row.CheckSpin(row.udDestPortNo);
                 Assert.Equal(1024, decimal.Parse(row.udDestPortNo.Text));
-                Type(row.udDestPortNo, "99999");
-                row.CheckSpin(row.udDestPortNo);
-                Assert.Equal(1024, decimal.Parse(row.udDestPortNo.Text));
+                Type(row.udMyPortNo, "99999");
+                row.CheckSpin(row.udMyPortNo);
+                Assert.Equal(1030, decimal.Parse(row.udMyPortNo.Text));
                 Assert.Equal(new[] { "Input error", "Input error", "Range error" }, host.Messages.Select(m => m.Item1));
                 Assert.All(host.Messages, m => Assert.Same(dialog, m.Item2));
-                Click(dialog, "bnCancel");
+                Click(dialog, "bnOK");
             });
+            Assert.Equal("0020,10.0.0.1,01024,01030", host.Api["[lan],CtrlArea"]);
         }
     }
 }

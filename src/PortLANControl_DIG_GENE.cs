@@ -630,27 +630,27 @@ namespace BradeVel.Drivers.DIG_GENE
             ControlShow("label10", false);
             ControlShow("udRetry", false);
 
-            Label lbType = (Label)ControlGet("label10");
-            NumericUpDown udType = (NumericUpDown)ControlGet("udRetry");
+            Label lbRetry = (Label)ControlGet("label10");
+            NumericUpDown udRetry = (NumericUpDown)ControlGet("udRetry");
 
-            Point ptTypeLabel = new Point(lbType.Location.X, lbType.Location.Y);
+            Point ptRetryLabel = new Point(lbRetry.Location.X, lbRetry.Location.Y);
             
-            Point ptTypeCombo = new Point(udType.Location.X, udType.Location.Y);
+            Point ptRetry = new Point(udRetry.Location.X, udRetry.Location.Y);
 
-            Label label3 = (Label)ControlGet("label7");
+            Label lbTxWait = (Label)ControlGet("label7");
             NumericUpDown nudTxWait = (NumericUpDown)ControlGet("udTxWait");
-            Label label2 = (Label)ControlGet("label4");
-            Point ptlabel3 = new Point(label3.Location.X, label3.Location.Y);
+            Label lbTxWaitUnit = (Label)ControlGet("label4");
+            Point ptTxWaitLabel = new Point(lbTxWait.Location.X, lbTxWait.Location.Y);
             Point ptTxWait = new Point(nudTxWait.Location.X, nudTxWait.Location.Y);
             // Keeps label4's X and lines its Y up with the hidden label10 row.
-            Point ptlabel2 = new Point(label2.Location.X, lbType.Location.Y);
-            label3.Location = ptTypeLabel;
+            Point ptTxWaitUnit = new Point(lbTxWaitUnit.Location.X, lbRetry.Location.Y);
+            lbTxWait.Location = ptRetryLabel;
             
-            nudTxWait.Location = ptTypeCombo;
+            nudTxWait.Location = ptRetry;
             
-            label2.Location = ptlabel2;
+            lbTxWaitUnit.Location = ptTxWaitUnit;
             
-            lbCtrlAreaCnt.Location = ptlabel3;
+            lbCtrlAreaCnt.Location = ptTxWaitLabel;
             udCtrlAreaCnt.Location = ptTxWait;
             
             Button bnDefault = (Button)ControlGet("bnDefault");

@@ -106,12 +106,12 @@ namespace BradeVel.Drivers.DIG_GENE
 				else
 				{
 					String address = (string)m_api["dev,address"];
-					var bLocalBitDev2 = false;
+					bool bBit = false;
 					if (Group == "guibitdevice")
-						bLocalBitDev2 = true;
-					if (m_api.StringToDeviceItem(usModel, address, ref item, bLocalBitDev2) == 0u)
+						bBit = true;
+					if (m_api.StringToDeviceItem(usModel, address, ref item, bBit) == 0u)
 					{
-						m_api.DeviceItemToString(usModel, item, ref address, bLocalBitDev2);
+						m_api.DeviceItemToString(usModel, item, ref address, bBit);
 						// The device code is bytes 2 and 3, low byte first: item[2]=0x01 and
 						// item[3]=0x02 give 0x0201 (513). A code with no m_Tbl entry falls back to
 						// the default.
@@ -139,7 +139,7 @@ namespace BradeVel.Drivers.DIG_GENE
 							m_api.GetDefaultAddress(usModel, 2, ref item);
 							break;
 					}
-					m_api.DeviceItemToString(usModel, item, ref address, bLocalBitDev2);
+					m_api.DeviceItemToString(usModel, item, ref address, bBit);
 					m_api["dev,address"] = address;
 					// Reloads with the stored default. This ends only when the default address
 					// parses to a code present in m_Tbl.

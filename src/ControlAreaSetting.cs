@@ -408,7 +408,7 @@ namespace BradeVel.Drivers.DIG_GENE
 			{
 				this.api[this.m_CtrlAreaSetting[i].PropertyName] = this.m_CtrlAreaSetting[i].Value;
 			}
-			((DriverControl)this.pPortControl).DDX_Check(true,this.cbSetEachMyPort,string.Format("[lan],{0}",DIG_GENE_PORT_KEY_USE_EACH_MYPORT));
+			this.pPortControl.DDX_Check(true,this.cbSetEachMyPort,string.Format("[lan],{0}",DIG_GENE_PORT_KEY_USE_EACH_MYPORT));
 			this.Close();
 		}
 

@@ -129,8 +129,7 @@ namespace BradeVel.Drivers.DIG_GENE
 				// shown in lbNumber.
 				if (m_ulCtrlAreaNo > 0)
 				{
-					ulong	ul = m_ulCtrlAreaNo + 1;
-					sCtrlArea += ul.ToString();
+					sCtrlArea += (m_ulCtrlAreaNo + 1).ToString();
 				}
 
 				return String.Format("[lan],{0}", sCtrlArea);
@@ -144,7 +143,7 @@ namespace BradeVel.Drivers.DIG_GENE
 				case (uint)DIG_GENE_CTRL_AREA_INDEX.DIG_GENE_CTRL_AREA_INDEX_CTRL_ADD :
 					return udCtrlArea;
 				case (uint)DIG_GENE_CTRL_AREA_INDEX.DIG_GENE_CTRL_AREA_INDEX_DST_IPADDRESS :
-					return ipControl as Control;
+					return ipControl;
 				case (uint)DIG_GENE_CTRL_AREA_INDEX.DIG_GENE_CTRL_AREA_INDEX_CTRL_DEST_PORT_NO :
 					return udDestPortNo;
 				case (uint)DIG_GENE_CTRL_AREA_INDEX.DIG_GENE_CTRL_AREA_INDEX_CTRL_MY_PORT_NO :
@@ -471,11 +470,11 @@ namespace BradeVel.Drivers.DIG_GENE
 					m_bAutoClick = true;
 					for(ulong i = 1; i < m_Parent.ulCtrlAreaCnt; i++)
 					{
-						iInc = (decimal)(udCtrlArea.Value + 40 * i);
+						iInc = udCtrlArea.Value + 40 * i;
 						// Only areas whose address differs are written. Writing one may raise
 						// their own change handling while m_bAutoClick is true.
 						if(m_Parent[(int)i].udCtrlArea.Value != iInc )	//アドレスが変わっていたら
-							m_Parent[(int)i].udCtrlArea.Value = (decimal)(udCtrlArea.Value + 40 * i);
+							m_Parent[(int)i].udCtrlArea.Value = udCtrlArea.Value + 40 * i;
 						else
 							ulSet++;
 					}
@@ -500,13 +499,10 @@ namespace BradeVel.Drivers.DIG_GENE
 		// エラーメッセージの表示
 		private void DispWarningMsg(object sender, uint uiValue)
 		{
-			string strRes = string.Format("{0}.String",this.GetType().Namespace);
-			ResourceManager resManager = new ResourceManager(strRes,Assembly.GetExecutingAssembly());
-
 			#region	**デバッグメッセージ/エラーメッセージ**
 			uint	uiMin, uiMax;
 			uiMin	= (uint)udCtrlArea.Minimum;
-			uiMax	= (uint)9960;
+			uiMax	= 9960;
 
 //VER2 SPIN対応
 			String strRange;
@@ -521,7 +517,7 @@ namespace BradeVel.Drivers.DIG_GENE
 		}
 		private bool DIG_GENE_DDX_Text(bool bSave, uint uiIndex)
 		{
-			Control obj = MyControl(uiIndex) as Control;
+			Control obj = MyControl(uiIndex);
 			if (bSave)
 			{
 				String	strValue;
@@ -553,7 +549,7 @@ namespace BradeVel.Drivers.DIG_GENE
 
 						//	値の大きさチェック
 						if(Decimal.Parse(obj.Text) <= spin.Maximum &&
-							Decimal.Parse(obj.Text.ToString()) >= spin.Minimum)
+							Decimal.Parse(obj.Text) >= spin.Minimum)
 						{
 							//	OK
 						}
@@ -960,10 +956,7 @@ namespace BradeVel.Drivers.DIG_GENE
 
 		private void InitControl()
 		{
-			ulong ul;
-
-			ul	= m_ulCtrlAreaNo + 1;
-			lbNumber.Text = ul.ToString();
+			lbNumber.Text = (m_ulCtrlAreaNo + 1).ToString();
 
 			// TabStopの設定
 			udCtrlArea.TabIndex = 1 + (int)(5 * m_ulCtrlAreaNo);

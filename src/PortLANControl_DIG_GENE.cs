@@ -345,7 +345,7 @@ namespace BradeVel.Drivers.DIG_GENE
                 //  TCP
                 return (m_api[string.Format("[lan],{0}",
                         "lantype")].ToString() == 
-                        ((byte)2).ToString());
+                        "2");
 
             }
             catch 

@@ -102,7 +102,7 @@ namespace BradeVel.Drivers.DIG_GENE
 			// Rebuilds all four fields in order, taking the untouched ones from the current
 			// record. A null field appends nothing, so SetValue(2, "1024") on an empty record
 			// gives ",,1024,".
-			for (int iCnt = 0; iCnt < 4; iCnt++)
+			for (int iCnt = 0; iCnt < (int)DIG_GENE_CTRL_AREA_INDEX.DIG_GENE_CTRL_AREA_INDEX_CTRL_MAX_CNT; iCnt++)
 			{
 				if (iCnt != 0)
 				{
@@ -663,7 +663,7 @@ namespace BradeVel.Drivers.DIG_GENE
 					m_Parent[0].chAutoAlloc.Checked = false;
 				}
 			}
-			DIG_GENE_DDX_Text(true, 0);
+			DIG_GENE_DDX_Text(true, (uint)DIG_GENE_CTRL_AREA_INDEX.DIG_GENE_CTRL_AREA_INDEX_CTRL_ADD);
 			return true;
 		}
 
@@ -688,7 +688,7 @@ namespace BradeVel.Drivers.DIG_GENE
 		{
 			//*** 変更箇所 ***
 			if (this.CheckSpinInput(sender, true) == true && this.EventLeaveSpin(sender) == false ||			// SPIN入力用 
-				 sender == this.MyControl(0) && this.udCtrlArea_Leave() == false)	// 独自
+				 sender == this.MyControl((uint)DIG_GENE_CTRL_AREA_INDEX.DIG_GENE_CTRL_AREA_INDEX_CTRL_ADD) && this.udCtrlArea_Leave() == false)	// 独自
 			{
 				for (uint i = 0; i < (uint)DIG_GENE_CTRL_AREA_INDEX.DIG_GENE_CTRL_AREA_INDEX_CTRL_MAX_CNT; i++)
 				{
@@ -930,7 +930,7 @@ namespace BradeVel.Drivers.DIG_GENE
 			if (this.Disposing)	return;
 
 			//Enterキーチェック
-			if (e.KeyValue == 13)
+			if (e.KeyValue == (int)Keys.Enter)
 			{
 				this.CheckSpin(sender);
 			}
